@@ -43,9 +43,9 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
         Vector2 local;
         RectTransformUtility.ScreenPointToLocalPointInRectangle(this._image.rectTransform, sp, eventCamera, out local);
 
-        // local is relative to the rect's pivot; for example, local.x = -50 on a 200-wide rect
-        // gives 0.75.
-        Vector2 normalized = new Vector2(1f + local.x / this._image.rectTransform.rect.width, 1f + local.y / this._image.rectTransform.rect.height);
+        // local is relative to the rect's pivot and rect.x is the left edge from it; for example,
+        // local.x = -50 on a 200-wide rect pivoted at its centre gives 0.25.
+        Vector2 normalized = new Vector2((local.x - this._image.rectTransform.rect.x) / this._image.rectTransform.rect.width, (local.y - this._image.rectTransform.rect.y) / this._image.rectTransform.rect.height);
 
         Vector2 coord = new Vector2(this._image.sprite.rect.x + normalized.x * this._image.sprite.rect.width, this._image.sprite.rect.y + normalized.y * this._image.sprite.rect.height);
 
