@@ -331,6 +331,7 @@ public class GamePlayer
         credits.canvas = canvas;
         credits.button = button;
         credits.ttitle = titles["Credits"];
+        credits.text = text;
         credits.resetText = resetText;
         credits.creditsText = creditsText;
     }
