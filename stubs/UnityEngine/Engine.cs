@@ -18,7 +18,6 @@ namespace UnityEngine
     public static class Screen
     {
         public static int width { get { return 340; } }
-        public static int height { get { return 600; } }
     }
 
     public enum KeyCode { Escape = 27 }
