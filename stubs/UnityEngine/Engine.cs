@@ -63,22 +63,28 @@ namespace UnityEngine
         public static void OpenURL(string url) { Console.WriteLine("OpenURL " + url); }
     }
 
-    /// <summary>Kept in the file PlayerPrefs.txt in the working directory, written on each change.</summary>
+    /// <summary>
+    /// Kept in the file PlayerPrefs.txt in the working directory: read once at the player's start,
+    /// written on each change.
+    /// </summary>
     public static class PlayerPrefs
     {
         const string File = "PlayerPrefs.txt";
+        static Dictionary<string, string> prefs;
+
+        /// <summary>Drops what was read, so the next call reads the file again, as a new run does.</summary>
+        internal static void Forget() { prefs = null; }
 
         static Dictionary<string, string> Read()
         {
-            return System.IO.File.Exists(File)
+            return prefs ??= System.IO.File.Exists(File)
                 ? System.IO.File.ReadAllLines(File).Select(l => l.Split('\t', 2)).ToDictionary(p => p[0], p => p[1])
                 : new Dictionary<string, string>();
         }
 
         static void Set(string key, string value)
         {
-            Dictionary<string, string> prefs = Read();
-            prefs[key] = value ?? "";
+            Read()[key] = value ?? "";
             System.IO.File.WriteAllLines(File, prefs.Select(p => p.Key + "\t" + p.Value));
         }
 
@@ -95,7 +101,11 @@ namespace UnityEngine
             return Read().TryGetValue(key, out string value) ? value : defaultValue;
         }
 
-        public static void DeleteAll() { System.IO.File.Delete(File); }
+        public static void DeleteAll()
+        {
+            System.IO.File.Delete(File);
+            prefs = null;
+        }
     }
 
     public class TextAsset : Object

@@ -15,10 +15,11 @@ namespace UnityEngine
         internal static readonly List<(MonoBehaviour owner, IEnumerator routine)> coroutines = new List<(MonoBehaviour, IEnumerator)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        /// <summary>Clears the loaded scene and the input, as a fresh start of the player.</summary>
+        /// <summary>Clears the loaded scene, the input and the prefs read, as a fresh start of the player.</summary>
         public static void Reset()
         {
             SceneManager.Unload(null);
+            PlayerPrefs.Forget();
             coroutines.Clear();
             Input.SetMouse(new Vector3(), false);
             Input.Latch();
