@@ -180,14 +180,9 @@ public class GamePlayer
 
     static GameObject Labelled(GameObject g, string words)
     {
-        Text child = g.GetComponentInChildren<Text>();
-        if (child == null)
-        {
-            var t = new GameObject("Text");
-            t.transform.SetParent(g.transform, false);
-            child = t.AddComponent<Text>();
-        }
-        child.text = words;
+        var child = new GameObject("Text");
+        child.transform.SetParent(g.transform, false);
+        child.AddComponent<Text>().text = words;
         return g;
     }
 
