@@ -24,7 +24,7 @@ namespace UnityEngine
         /// <summary>The first component of type T on an active object of the loaded scene.</summary>
         public static T FindObjectOfType<T>() where T : Object
         {
-            return SceneManager.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            return SceneManager.ActiveComponents().OfType<T>().FirstOrDefault();
         }
     }
 

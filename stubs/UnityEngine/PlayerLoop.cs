@@ -61,7 +61,7 @@ namespace UnityEngine
 
         static List<MonoBehaviour> Live()
         {
-            return SceneManager.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+            return SceneManager.ActiveComponents().OfType<MonoBehaviour>().ToList();
         }
 
         /// <summary>Calls a magic method by name, whatever its access; an exception is logged, as the engine does.</summary>

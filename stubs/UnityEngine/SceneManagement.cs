@@ -2,6 +2,7 @@
 // the player registered under its name; a load takes effect at the end of the frame.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine.SceneManagement
 {
@@ -17,6 +18,12 @@ namespace UnityEngine.SceneManagement
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static Scene loaded;
         static string pending;
+
+        /// <summary>The components of the loaded scene's active objects.</summary>
+        internal static IEnumerable<Component> ActiveComponents()
+        {
+            return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
+        }
 
         public static Scene GetActiveScene() { return loaded; }
         public static Scene GetSceneAt(int index) { return loaded; }
