@@ -95,7 +95,7 @@ public class Buttons : MonoBehaviour
 			{
 				SceneManager.LoadScene ("Menu");
 			}
-			else if(SceneManager.GetActiveScene().name == "Levels3x3" || SceneManager.GetActiveScene().name == "Levels4x4" || SceneManager.GetActiveScene().name == "Levels5x5" || SceneManager.GetActiveScene().name == "tutorial")
+			else if(SceneManager.GetActiveScene().name == "Levels3x3" || SceneManager.GetActiveScene().name == "Levels4x4" || SceneManager.GetActiveScene().name == "Levels5x5" || SceneManager.GetActiveScene().name == "Levels6x6" || SceneManager.GetActiveScene().name == "tutorial")
 			{
 				SceneManager.LoadScene ("LevelSelection");
 			}
@@ -158,15 +158,16 @@ public class Buttons : MonoBehaviour
 		else if(thisText == "Retry")
 		{
 			Gameplay.move = 0;
-			if (SceneManager.GetActiveScene().name == "3x3")
+			// The grid follows the level, as in "Next": a failed survival run starts again at level 1.
+			if (Gameplay.currentLevel < 11)
 			{
 				SceneManager.LoadScene ("3x3");
 			}
-			else if(SceneManager.GetActiveScene().name == "4x4")
+			else if(Gameplay.currentLevel < 51)
 			{
 				SceneManager.LoadScene ("4x4");
 			}
-			else if (SceneManager.GetActiveScene().name == "5x5")
+			else
 			{
 				SceneManager.LoadScene ("5x5");
 			}
@@ -301,7 +302,7 @@ public class Buttons : MonoBehaviour
 			{
 				SceneManager.LoadScene ("Menu");
 			}
-			else if (SceneManager.GetActiveScene().name == "Levels3x3" || SceneManager.GetActiveScene().name == "Levels4x4")
+			else if (SceneManager.GetActiveScene().name == "Levels3x3" || SceneManager.GetActiveScene().name == "Levels4x4" || SceneManager.GetActiveScene().name == "Levels5x5" || SceneManager.GetActiveScene().name == "Levels6x6" || SceneManager.GetActiveScene().name == "tutorial")
 			{
 				SceneManager.LoadScene ("LevelSelection");
 			}
@@ -312,6 +313,10 @@ public class Buttons : MonoBehaviour
 			else if (SceneManager.GetActiveScene().name == "4x4")
 			{
 				SceneManager.LoadScene ("Levels4x4");
+			}
+			else if (SceneManager.GetActiveScene().name == "5x5")
+			{
+				SceneManager.LoadScene ("Levels5x5");
 			}
 			else if (SceneManager.GetActiveScene().name == "Credits")
 			{

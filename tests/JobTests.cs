@@ -234,6 +234,16 @@ public class JobTests
         Assert.StartsWith("== Menu ==", player.Do("click Give Up"));
         Assert.Equal(1, PlayerPrefs.GetInt("highscore"));
         Assert.Equal(0, PlayerPrefs.GetInt("currentscore"));
+
+        player.Do("click Survival");
+        for (int level = 1; level <= 10; level++)
+        {
+            player.Solve(level);
+            player.Do("click Next");
+        }
+        screen = player.Do("click tile_4x4", "click Retry");
+        Assert.StartsWith("== 3x3 ==", screen);
+        Assert.NotNull(Line(screen, "Level 1"));
     }
 
     [Fact]
@@ -285,9 +295,9 @@ public class JobTests
         Assert.StartsWith("== Levels3x3 ==", player.Do("click Classic", "click Easy", "click 1", "back"));
         Assert.StartsWith("== LevelSelection ==", player.Do("back"));
         Assert.StartsWith("== Levels4x4 ==", player.Do("click Medium", "click 11", "back"));
-        Assert.StartsWith("== Levels5x5 ==", player.Do("back", "click Hard", "back"));
-        Assert.StartsWith("== 5x5 ==", player.Do("click 51", "back"));
-        Assert.StartsWith("== Settings ==", player.Do("click Quit", "click Back", "click Back", "click Settings", "click Credits", "back"));
+        Assert.StartsWith("== LevelSelection ==", player.Do("back", "click Hard", "back"));
+        Assert.StartsWith("== Levels5x5 ==", player.Do("click Hard", "click 51", "back"));
+        Assert.StartsWith("== Settings ==", player.Do("click Back", "click Back", "click Settings", "click Credits", "back"));
         Assert.StartsWith("== Menu ==", player.Do("back"));
         Assert.StartsWith("== Menu ==", player.Do("click How to Play", "back"));
         Assert.StartsWith("== Menu ==", player.Do("click Survival", "back"));
