@@ -75,7 +75,7 @@ public class Gameplay : MonoBehaviour
 			tileSize = 43;
 			tileSizePercentage = 64;
 		}
-		gameCanvas = Instantiate (canvas) as GameObject;
+		gameCanvas = Instantiate (canvas);
 		tiles = new GameObject[totalTiles];
 		tileWidth = Mathf.Sqrt (totalTiles);
 		// Half the grid's span, tiles plus 10-unit gaps, used to centre the grid. For 3x3: 3*60/2
@@ -83,7 +83,7 @@ public class Gameplay : MonoBehaviour
 		tileLocation = (tileWidth * tileSize / 2) + ((tileWidth - 1) / 2) * 10;
 		for (int i = 0; i < totalTiles; i++)
 		{
-			GameObject temp = Instantiate (tile) as GameObject;
+			GameObject temp = Instantiate (tile);
 			temp.transform.SetParent (gameCanvas.transform, false);
 			if (UnityEngine.SceneManagement.SceneManager.GetActiveScene().name == "4x4")
 			{
@@ -134,26 +134,26 @@ public class Gameplay : MonoBehaviour
 
 		if (survivalMode)
 		{
-			GameObject highscore = Instantiate (text_highscore) as GameObject;
+			GameObject highscore = Instantiate (text_highscore);
 			highscore.transform.SetParent (gameCanvas.transform, false);
 			highscore.GetComponentInChildren<Text> ().text = "High Score: " + Progress.highscore;
 
-			GameObject currentscore = Instantiate (text_currentscore) as GameObject;
+			GameObject currentscore = Instantiate (text_currentscore);
 			currentscore.transform.SetParent (gameCanvas.transform, false);
 			currentscore.GetComponentInChildren<Text> ().text = "Current Score: " + Progress.currentscore;
 
-			GameObject level = Instantiate (survival_lvl) as GameObject;
+			GameObject level = Instantiate (survival_lvl);
 			level.transform.SetParent (gameCanvas.transform, false);
 			level.GetComponentInChildren<Text> ().text = "Level " + currentLevel;
 		}
 		else
 		{
-			GameObject level = Instantiate (text_lvl) as GameObject;
+			GameObject level = Instantiate (text_lvl);
 			level.transform.SetParent (gameCanvas.transform, false);
 			level.GetComponentInChildren<Text> ().text = "Level " + currentLevel;
 		}
 		
-		hintBtn = Instantiate (hintButton) as GameObject;
+		hintBtn = Instantiate (hintButton);
 		hintBtn.name = "hintBtn";
 		hintBtn.transform.SetParent (gameCanvas.transform, false);
 		if (Progress.totalHints > 0)
@@ -165,7 +165,7 @@ public class Gameplay : MonoBehaviour
 			hintBtn.GetComponentInChildren<Text> ().text = "Free Hint";
 		}
 
-		backBtn = Instantiate (button) as GameObject;
+		backBtn = Instantiate (button);
 		backBtn.transform.SetParent (gameCanvas.transform, false);
 		backBtn.transform.localPosition = new Vector2 (0, -250);
 		if (survivalMode)
@@ -179,17 +179,17 @@ public class Gameplay : MonoBehaviour
 
 		// The free-hint prompt and its Yes/No buttons are made once and kept hidden; askFreeHint
 		// toggles them.
-		getFreeHint = Instantiate (text3) as GameObject;
+		getFreeHint = Instantiate (text3);
 		getFreeHint.transform.SetParent (gameCanvas.transform, false);
 		getFreeHint.SetActive (false);
 
-		yesBtn = Instantiate (button) as GameObject;
+		yesBtn = Instantiate (button);
 		yesBtn.transform.SetParent (gameCanvas.transform, false);
 		yesBtn.transform.localPosition = new Vector2 (0, -190);
 		yesBtn.GetComponentInChildren<Text> ().text = "Yes";
 		yesBtn.SetActive (false);
 
-		noBtn = Instantiate (button) as GameObject;
+		noBtn = Instantiate (button);
 		noBtn.transform.SetParent (gameCanvas.transform, false);
 		noBtn.transform.localPosition = new Vector2 (0, -250);
 		noBtn.GetComponentInChildren<Text> ().text = "No";
@@ -205,7 +205,7 @@ public class Gameplay : MonoBehaviour
 		}
 
 		hintBtn.SetActive (false);
-		GameObject TryAgain = Instantiate (text) as GameObject;
+		GameObject TryAgain = Instantiate (text);
 		TryAgain.transform.SetParent (gameCanvas.transform, false);
 		// The back button is reused as "Next", so Buttons sends the click to the next level.
 		backBtn.transform.localPosition = new Vector2 (0, -100);
@@ -234,7 +234,7 @@ public class Gameplay : MonoBehaviour
 		}
 
 		hintBtn.SetActive (false);
-		GameObject TryAgain = Instantiate (text) as GameObject;
+		GameObject TryAgain = Instantiate (text);
 		TryAgain.transform.SetParent (gameCanvas.transform, false);
 		TryAgain.GetComponentInChildren<Text> ().text = "Level Failed";
 		backBtn.transform.localPosition = new Vector2 (0, -100);
@@ -246,14 +246,14 @@ public class Gameplay : MonoBehaviour
 			// raised before saveProgress runs below.
 			if (Progress.currentscore > oldHighScore)
 			{
-				GameObject highScore = Instantiate (newHighScore) as GameObject;
+				GameObject highScore = Instantiate (newHighScore);
 				highScore.transform.SetParent (gameCanvas.transform, false);
 				highScore.GetComponentInChildren<Text> ().text = "New High Score: " + Progress.currentscore;
 				Progress.highscore = Progress.currentscore;
 			}
 			else
 			{
-				GameObject highScore = Instantiate (newHighScore) as GameObject;
+				GameObject highScore = Instantiate (newHighScore);
 				highScore.transform.SetParent (gameCanvas.transform, false);
 				highScore.GetComponentInChildren<Text> ().text = "You Scored: " + Progress.currentscore;
 			}
@@ -262,25 +262,25 @@ public class Gameplay : MonoBehaviour
 			// participation medal.
 			if (Progress.currentscore >= 10)
 			{
-				GameObject medalIcon = Instantiate (medal) as GameObject;
+				GameObject medalIcon = Instantiate (medal);
 				medalIcon.transform.SetParent (gameCanvas.transform, false);
 				medalIcon.GetComponent<Image> ().sprite = gold;
 			}
 			else if (Progress.currentscore >= 5)
 			{
-				GameObject medalIcon = Instantiate (medal) as GameObject;
+				GameObject medalIcon = Instantiate (medal);
 				medalIcon.transform.SetParent (gameCanvas.transform, false);
 				medalIcon.GetComponent<Image> ().sprite = silver;
 			}
 			else if (Progress.currentscore >= 3)
 			{
-				GameObject medalIcon = Instantiate (medal) as GameObject;
+				GameObject medalIcon = Instantiate (medal);
 				medalIcon.transform.SetParent (gameCanvas.transform, false);
 				medalIcon.GetComponent<Image> ().sprite = bronze;
 			}
 			else
 			{
-				GameObject medalIcon = Instantiate (medal) as GameObject;
+				GameObject medalIcon = Instantiate (medal);
 				medalIcon.transform.SetParent (gameCanvas.transform, false);
 				medalIcon.GetComponent<Image> ().sprite = participation;
 			}

@@ -62,19 +62,19 @@ public class Levels5x5 : MonoBehaviour
     void Start()
     {
 
-        gameCanvas = Instantiate(canvas) as GameObject;
-        GameObject title = Instantiate(ttitle) as GameObject;
+        gameCanvas = Instantiate(canvas);
+        GameObject title = Instantiate(ttitle);
         title.transform.SetParent(gameCanvas.transform, false);
 
         // Integer arithmetic: (tileWidth - 1) / 2 truncates, so with tileWidth 4 this gives 128,
         // not 132.
         tileLocation = (tileWidth * 60 / 2 + (tileWidth - 1) / 2 * 8);
-        page1 = Instantiate(page) as GameObject;
-        page2 = Instantiate(page) as GameObject;
-        page3 = Instantiate(page) as GameObject;
-        page4 = Instantiate(page) as GameObject;
-        page5 = Instantiate(page) as GameObject;
-        page6 = Instantiate(page) as GameObject;
+        page1 = Instantiate(page);
+        page2 = Instantiate(page);
+        page3 = Instantiate(page);
+        page4 = Instantiate(page);
+        page5 = Instantiate(page);
+        page6 = Instantiate(page);
         page1.transform.SetParent(gameCanvas.transform, false);
         page2.transform.SetParent(gameCanvas.transform, false);
         page3.transform.SetParent(gameCanvas.transform, false);
@@ -97,11 +97,11 @@ public class Levels5x5 : MonoBehaviour
             // The first 49 buttons use the larger prefab and the remaining 36 use the small one.
             if (a < 49)
             {
-                levelBtn2 = Instantiate(levelBtn) as GameObject;
+                levelBtn2 = Instantiate(levelBtn);
             }
             else
             {
-                levelBtn2 = Instantiate(levelBtnSmll) as GameObject;
+                levelBtn2 = Instantiate(levelBtnSmll);
             }
             levelBtn2.transform.SetParent(gameCanvas.transform, false);
             // Each block of tileWidth buttons fills one row; rows step down by 85 and every fourth
@@ -229,7 +229,7 @@ public class Levels5x5 : MonoBehaviour
             // entries (it holds 150).
             if (Progress.LevelsCompleted[a + 51] == "true")
             {
-                GameObject yay = Instantiate(complete) as GameObject;
+                GameObject yay = Instantiate(complete);
                 yay.transform.SetParent(levelBtn2.transform, false);
             }
 
@@ -237,7 +237,7 @@ public class Levels5x5 : MonoBehaviour
             // is never locked by this check.
             if (a != 0 && Progress.LevelsCompleted[a + 50] != "true")
             {
-                GameObject lock2 = Instantiate(locked) as GameObject;
+                GameObject lock2 = Instantiate(locked);
                 lock2.transform.SetParent(levelBtn2.transform, false);
                 lock2.name = Convert.ToString(a + 51);
                 // Locked buttons are greyed, made non-interactive and tagged "locked" so the
@@ -254,7 +254,7 @@ public class Levels5x5 : MonoBehaviour
             origPos.Add(new Vector2(levelBtn2.transform.localPosition.x, levelBtn2.transform.localPosition.y));
         }
 
-        GameObject back = Instantiate(button) as GameObject;
+        GameObject back = Instantiate(button);
         back.transform.SetParent(gameCanvas.transform, false);
         back.transform.localPosition = new Vector2(0, -250);
         back.GetComponentInChildren<Text>().text = "Back";
