@@ -29,20 +29,20 @@ public class LevelSelection : MonoBehaviour {
         tutBtn.transform.localPosition = new Vector2(0, 70);
         tutBtn.GetComponentInChildren<Text>().text = "Tutorial";
 
-        GameObject levelThr1Btn = Instantiate(button);
-        levelThr1Btn.transform.SetParent(gameCanvas.transform, false);
-        levelThr1Btn.transform.localPosition = new Vector2(0, 10);
-        levelThr1Btn.GetComponentInChildren<Text>().text = "Easy";
+        GameObject easyBtn = Instantiate(button);
+        easyBtn.transform.SetParent(gameCanvas.transform, false);
+        easyBtn.transform.localPosition = new Vector2(0, 10);
+        easyBtn.GetComponentInChildren<Text>().text = "Easy";
 
-        GameObject levelThr5Btn = Instantiate(button);
-        levelThr5Btn.transform.SetParent(gameCanvas.transform, false);
-        levelThr5Btn.transform.localPosition = new Vector2(0, -50);
-        levelThr5Btn.GetComponentInChildren<Text>().text = "Medium";
+        GameObject mediumBtn = Instantiate(button);
+        mediumBtn.transform.SetParent(gameCanvas.transform, false);
+        mediumBtn.transform.localPosition = new Vector2(0, -50);
+        mediumBtn.GetComponentInChildren<Text>().text = "Medium";
 
-        GameObject levelFourBtn = Instantiate(button);
-        levelFourBtn.transform.SetParent(gameCanvas.transform, false);
-        levelFourBtn.transform.localPosition = new Vector2(0, -110);
-        levelFourBtn.GetComponentInChildren<Text>().text = "Hard";
+        GameObject hardBtn = Instantiate(button);
+        hardBtn.transform.SetParent(gameCanvas.transform, false);
+        hardBtn.transform.localPosition = new Vector2(0, -110);
+        hardBtn.GetComponentInChildren<Text>().text = "Hard";
 
         GameObject backBtn = Instantiate(button);
         backBtn.transform.SetParent(gameCanvas.transform, false);
@@ -53,35 +53,35 @@ public class LevelSelection : MonoBehaviour {
         // given a lock overlay as a child.
         if(!Progress.tutComplete)
         {
-            levelThr1Btn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1);
-            levelThr1Btn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1);
-            levelThr1Btn.GetComponent<Button>().interactable = false;
+            easyBtn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1);
+            easyBtn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1);
+            easyBtn.GetComponent<Button>().interactable = false;
 
             GameObject l1 = Instantiate(locked);
-            l1.transform.SetParent(levelThr1Btn.transform, false);
+            l1.transform.SetParent(easyBtn.transform, false);
         }
 
         // Medium unlocks from entry 10 of LevelsCompleted, the last level shown on the Easy grid
         // (levels 1 to 10).
         if (Progress.LevelsCompleted[10] != "true")
         {
-            levelThr5Btn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1);
-            levelThr5Btn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1);
-            levelThr5Btn.GetComponent<Button>().interactable = false;
+            mediumBtn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1);
+            mediumBtn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1);
+            mediumBtn.GetComponent<Button>().interactable = false;
 
             GameObject l2 = Instantiate(locked);
-            l2.transform.SetParent(levelThr5Btn.transform, false);
+            l2.transform.SetParent(mediumBtn.transform, false);
         }
 
         // Hard unlocks from entry 50, the last level shown on the 40-level grid (levels 11 to 50).
         if (Progress.LevelsCompleted[50] != "true")
         {
-            levelFourBtn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1);
-            levelFourBtn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1);
-            levelFourBtn.GetComponent<Button>().interactable = false;
+            hardBtn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1);
+            hardBtn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1);
+            hardBtn.GetComponent<Button>().interactable = false;
 
             GameObject l3 = Instantiate(locked);
-            l3.transform.SetParent(levelFourBtn.transform, false);
+            l3.transform.SetParent(hardBtn.transform, false);
         }
     }
 
