@@ -205,8 +205,8 @@ public class Gameplay : MonoBehaviour
 		}
 
 		hintBtn.SetActive (false);
-		GameObject TryAgain = Instantiate (text);
-		TryAgain.transform.SetParent (gameCanvas.transform, false);
+		GameObject resultText = Instantiate (text);
+		resultText.transform.SetParent (gameCanvas.transform, false);
 		// The back button is reused as "Next", so Buttons sends the click to the next level.
 		backBtn.transform.localPosition = new Vector2 (0, -100);
 		backBtn.GetComponentInChildren<Text> ().text = "Next";
@@ -234,9 +234,9 @@ public class Gameplay : MonoBehaviour
 		}
 
 		hintBtn.SetActive (false);
-		GameObject TryAgain = Instantiate (text);
-		TryAgain.transform.SetParent (gameCanvas.transform, false);
-		TryAgain.GetComponentInChildren<Text> ().text = "Level Failed";
+		GameObject resultText = Instantiate (text);
+		resultText.transform.SetParent (gameCanvas.transform, false);
+		resultText.GetComponentInChildren<Text> ().text = "Level Failed";
 		backBtn.transform.localPosition = new Vector2 (0, -100);
 		backBtn.GetComponentInChildren<Text> ().text = "Retry";
 
