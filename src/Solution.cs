@@ -29,8 +29,7 @@ public class Solution : MonoBehaviour
         LevelSolution.Clear();
         foreach (XmlNode step in levels[level - 1])
         {
-            string soln = step.FirstChild.Value;
-            LevelSolution.Add(soln);
+            LevelSolution.Add(step.FirstChild.Value);
         }
     }
     // Update is called once per frame
