@@ -93,144 +93,144 @@ public class Levels5x5 : MonoBehaviour
         // Index a maps to level a + 51, so the loop covers levels 51 to 135.
         for (int a = 0; a < 85; a++)
         {
-            GameObject levelBtn2;
+            GameObject btn;
             // The first 49 buttons use the larger prefab and the remaining 36 use the small one.
             if (a < 49)
             {
-                levelBtn2 = Instantiate(levelBtn);
+                btn = Instantiate(levelBtn);
             }
             else
             {
-                levelBtn2 = Instantiate(levelBtnSmll);
+                btn = Instantiate(levelBtnSmll);
             }
-            levelBtn2.transform.SetParent(gameCanvas.transform, false);
+            btn.transform.SetParent(gameCanvas.transform, false);
             // Each block of tileWidth buttons fills one row; rows step down by 85 and every fourth
             // row starts a new page 340 units further right. For example, a = 17 falls in the a <
             // 20 block and lands in column 1, row 1 of page 2: x = -128 + 85 + 340 = 297, y = 128
             // - 105 = 23.
             if (a < tileWidth)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a) * 85, tileLocation - 20);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a) * 85, tileLocation - 20);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 2)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth) * 85, tileLocation - 105);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth) * 85, tileLocation - 105);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 3)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 2) * 85, tileLocation - 190);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 2) * 85, tileLocation - 190);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 4)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 3) * 85, tileLocation - 275);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 3) * 85, tileLocation - 275);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 5)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 4) * 85 + 340, tileLocation - 20);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 4) * 85 + 340, tileLocation - 20);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 6)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 5) * 85 + 340, tileLocation - 105);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 5) * 85 + 340, tileLocation - 105);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 7)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 6) * 85 + 340, tileLocation - 190);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 6) * 85 + 340, tileLocation - 190);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 8)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 7) * 85 + 340, tileLocation - 275);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 7) * 85 + 340, tileLocation - 275);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 9)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 8) * 85 + 680, tileLocation - 20);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 8) * 85 + 680, tileLocation - 20);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 10)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 9) * 85 + 680, tileLocation - 105);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 9) * 85 + 680, tileLocation - 105);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 11)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 10) * 85 + 680, tileLocation - 190);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 10) * 85 + 680, tileLocation - 190);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 12)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 11) * 85 + 680, tileLocation - 275);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 11) * 85 + 680, tileLocation - 275);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 13)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 12) * 85 + 1020, tileLocation - 20);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 12) * 85 + 1020, tileLocation - 20);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 14)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 13) * 85 + 1020, tileLocation - 105);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 13) * 85 + 1020, tileLocation - 105);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 15)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 14) * 85 + 1020, tileLocation - 190);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 14) * 85 + 1020, tileLocation - 190);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 16)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 15) * 85 + 1020, tileLocation - 275);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 15) * 85 + 1020, tileLocation - 275);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 17)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 16) * 85 + 1360, tileLocation - 20);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 16) * 85 + 1360, tileLocation - 20);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 18)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 17) * 85 + 1360, tileLocation - 105);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 17) * 85 + 1360, tileLocation - 105);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 19)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 18) * 85 + 1360, tileLocation - 190);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 18) * 85 + 1360, tileLocation - 190);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 20)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 19) * 85 + 1360, tileLocation - 275);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 19) * 85 + 1360, tileLocation - 275);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 21)
             {
                 // Buttons past index 87 would match no branch and keep the prefab's position and
                 // name, so the chain has to grow if the loop count goes beyond 88.
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 20) * 85 + 1700, tileLocation - 20);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 20) * 85 + 1700, tileLocation - 20);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
             else if (a < tileWidth * 22)
             {
-                levelBtn2.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 21) * 85 + 1700, tileLocation - 105);
-                levelBtn2.name = "level" + Convert.ToString(a + 51) + "Btn";
+                btn.transform.localPosition = new Vector2(-tileLocation + (a - tileWidth * 21) * 85 + 1700, tileLocation - 105);
+                btn.name = "level" + Convert.ToString(a + 51) + "Btn";
             }
 
 
             // The label shows the level number that the button name also encodes.
-            levelBtn2.GetComponentInChildren<Text>().text = Convert.ToString(a + 51);
+            btn.GetComponentInChildren<Text>().text = Convert.ToString(a + 51);
 
             // Looks up completion by level number, so LevelsCompleted has to hold at least 136
             // entries (it holds 150).
             if (Progress.LevelsCompleted[a + 51] == "true")
             {
                 GameObject yay = Instantiate(complete);
-                yay.transform.SetParent(levelBtn2.transform, false);
+                yay.transform.SetParent(btn.transform, false);
             }
 
             // A level is locked unless the one before it is complete; the first button (level 51)
@@ -238,20 +238,20 @@ public class Levels5x5 : MonoBehaviour
             if (a != 0 && Progress.LevelsCompleted[a + 50] != "true")
             {
                 GameObject lock2 = Instantiate(locked);
-                lock2.transform.SetParent(levelBtn2.transform, false);
+                lock2.transform.SetParent(btn.transform, false);
                 lock2.name = Convert.ToString(a + 51);
                 // Locked buttons are greyed, made non-interactive and tagged "locked" so the
                 // release handler in Update leaves them disabled.
-                levelBtn2.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1f);
-                levelBtn2.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1f);
-                levelBtn2.GetComponent<Button>().interactable = false;
-                levelBtn2.tag = "locked";
+                btn.GetComponent<Image>().color = new Color(0.35f, 0.35f, 0.35f, 1f);
+                btn.GetComponentInChildren<Text>().color = new Color(0.35f, 0.35f, 0.35f, 1f);
+                btn.GetComponent<Button>().interactable = false;
+                btn.tag = "locked";
             }
 
-            levelBtns.Add(levelBtn2);
+            levelBtns.Add(btn);
             // Rest positions are kept in the same order as levelBtns so that the i-th entry
             // matches the i-th button when snapping back to a page.
-            origPos.Add(new Vector2(levelBtn2.transform.localPosition.x, levelBtn2.transform.localPosition.y));
+            origPos.Add(new Vector2(btn.transform.localPosition.x, btn.transform.localPosition.y));
         }
 
         GameObject back = Instantiate(button);
